@@ -17,6 +17,7 @@ namespace ConsoleApplication1
                 objStart.ArgumentList.Add(strArg);
             }
             objStart.Environment["HOME"] = strHome;
+            objStart.Environment["TOOLS"] = "/opt/tools";
             objStart.RedirectStandardOutput = true;
             using (Process objProcess = Process.Start(objStart))
             {
@@ -38,6 +39,25 @@ namespace ConsoleApplication1
             string strHome = newHome();
             Assert.Equal("", runProgram(strHome, "/opt/calc/calc.exe"));
             Assert.Empty(Directory.EnumerateFileSystemEntries(strHome));
+        }
+
+        [Fact]
+        public void DesktopShortcutHoldsExpandedPaths()
+        {
+            string strHome = newHome();
+            string[] strLines = runProgram(strHome, "%TOOLS%\\app.v2.exe", "%TOOLS%", "false").TrimEnd().Split('\n');
+            Assert.Equal("ShortCutCreater: Done", strLines[strLines.Length - 1]);
+            Assert.Equal(new string[] { "TargetPath=/opt/tools\\app.v2.exe", "WorkingDirectory=/opt/tools", "WindowStyle=4" }, File.ReadAllLines(Path.Combine(strHome, "Desktop\\app.v2.lnk")));
+            Assert.False(Directory.Exists(Path.Combine(strHome, "StartMenu\\app.v2")));
+        }
+
+        [Fact]
+        public void StartMenuFolderHoldsSecondShortcut()
+        {
+            string strHome = newHome();
+            runProgram(strHome, "/opt/calc/calc.exe", "/opt/calc", "true");
+            Assert.True(Directory.Exists(Path.Combine(strHome, "StartMenu\\calc")));
+            Assert.Equal(new string[] { "TargetPath=/opt/calc/calc.exe", "WorkingDirectory=/opt/calc", "WindowStyle=4" }, File.ReadAllLines(Path.Combine(strHome, "StartMenu\\calc\\calc.lnk")));
         }
     }
 }
