@@ -14,7 +14,7 @@ namespace ConsoleApplication1
             {
                 return new WScriptShell();
             }
-            throw new Exception("Cannot create ActiveX component.");
+            throw new Exception("Cannot create component " + ProgId);
         }
     }
 
