@@ -52,6 +52,11 @@ namespace ConsoleApplication1
             intSlash2 = strTargetPath.LastIndexOf("\\");
             intDot = strTargetPath.LastIndexOf(".") - 1;
             intFinalSlash = Math.Max(intSlash1, intSlash2);
+            // No dot in the file name: keep the whole name
+            if (intDot < intFinalSlash)
+            {
+                intDot = strTargetPath.Length - 1;
+            }
             intLength = intDot - intFinalSlash;
             strShortName = strTargetPath.Substring(intFinalSlash + 1, intLength);
 

@@ -49,6 +49,9 @@ namespace ConsoleApplication1
             Assert.Equal("ShortCutCreater: Done", strLines[strLines.Length - 1]);
             Assert.Equal(new string[] { "TargetPath=/opt/tools\\app.v2.exe", "WorkingDirectory=/opt/tools", "WindowStyle=4" }, File.ReadAllLines(Path.Combine(strHome, "Desktop\\app.v2.lnk")));
             Assert.False(Directory.Exists(Path.Combine(strHome, "StartMenu\\app.v2")));
+            // File name without an extension, dot only in a folder name
+            runProgram(strHome, "/opt/app.d/tool", "/opt/app.d");
+            Assert.True(File.Exists(Path.Combine(strHome, "Desktop\\tool.lnk")));
         }
 
         [Fact]
