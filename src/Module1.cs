@@ -61,7 +61,6 @@ namespace ConsoleApplication1
             strShortName = strTargetPath.Substring(intFinalSlash + 1, intLength);
 
             scriptshell = Interaction.CreateObject("WScript.Shell");
-            scriptshell = Interaction.CreateObject("WScript.Shell");
             strDesktopDir = scriptshell.SpecialFolders("Desktop");
             strStartMenuDir = scriptshell.SpecialFolders("StartMenu");
 
