@@ -11,13 +11,8 @@ namespace ConsoleApplication1
         {
             bool blnStartMenu = false;
             string[] strArgs = Environment.GetCommandLineArgs();
-            string strTargetPath;
-            string strWorkingEnvironment;
             if (Environment.GetCommandLineArgs().Count() >= 3)
             {
-                strTargetPath = strArgs[1];
-                strWorkingEnvironment = strArgs[2];
-
                 Console.WriteLine("ShortCutCreater: TargetPath = " + strArgs[1]);
                 Console.WriteLine("ShortCutCreater: WorkingEnvironment = " + strArgs[2]);
 
